@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Dungeon.Entity
+{
+   public class Enemy : MonoBehaviour
+   {
+   }
+}
