@@ -1,4 +1,3 @@
-// The engine's part: saved data, menu camera, game scene.
 using TMPro;
 using UnityEngine;
 

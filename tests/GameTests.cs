@@ -40,35 +40,36 @@ public class GameTests
    {
       DungeonGeneration.Dungeon.GenerateDungeon("", 1);
       var data = DungeonGeneration.Dungeon.data;
-      var joined = data.rooms.Take(1).ToHashSet();
       foreach (Room room in data.rooms)
       {
          Assert.Equal(CellType.Room, data.grid[room.bounds.position]);
          Assert.Single(data.rooms, other => Room.Intersect(room, other));
-         joined.UnionWith(data.selectedEdges.Where(edge => joined.Contains(edge.u)).Select(edge => edge.v));
       }
-      Assert.Equal((data.rooms.Count - 1, data.rooms.Count), (data.selectedEdges.Count, joined.Count));
+      Assert.Equal(data.rooms.Count - 1, data.selectedEdges.Count);
    }
 
    [Fact]
-   public void FindsRoomAtCell()
+   public void FindsRoomAtCellAndJoinsNearest()
    {
-      DungeonData data = new(new());
-      Room a = new(Vector2Int.zero, new(4, 4)), b = new(new(4, 0), a.bounds.size);
-      data.rooms.AddRange(new[] { a, b });
+      Room a = new(Vector2Int.zero, new(4, 4)), b = new(new(4, 0), a.bounds.size), c = new(new(8, 0), a.bounds.size);
+      DungeonData data = new(null) { rooms = new() { a, b } };
       Assert.Same(b, data.GetRoomFromGrid(new(4, 3)));
-      Assert.False(Room.Intersect(a, b));
+      Assert.Null(data.GetRoomFromGrid(new(0, 4)));
+      Assert.False(Room.Intersect(a, b) || Room.Intersect(b, a));
+      Assert.Equal(new[] { (a, b), (b, c) }, Prim.MinimumSpanningTree(new() { a, c, b }).Select(edge => (edge.u, edge.v)));
    }
 
    [Fact]
    public void CameraDriftsThenSlidesDown()
    {
       var camera = Program.BuildMenu();
+      Vector2 last = default;
       for (int i = 0; i < 40; i++)
       {
          MonoBehaviour.Run(0.1f);
          Vector2 p = camera.transform.position;
-         Assert.True(p != default && p.x >= -9 && p.x <= 9 && p.y >= -5 && p.y <= 5);
+         Assert.True(p != last && p.x >= -9 && p.x <= 9 && p.y >= -5 && p.y <= 5);
+         last = p;
       }
       int calls = 0;
       camera.Transition(() => calls++);
