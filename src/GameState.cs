@@ -132,6 +132,7 @@ public class GameState : MonoBehaviour
    public void AddCoins(int value)
    {
       coins += value;
+      PlayerPrefs.SetInt("dungeon.coins", coins);
       coinText.SetText(coins.ToString());
    }
 }

@@ -93,7 +93,6 @@ public class MonoBehaviour : Object
 
    public void StartCoroutine(IEnumerator routine) => routines.Add(routine);
 
-   // Frames of Time.deltaTime: Awake and Start once, then Update and coroutines of live objects.
    public static void Run(float seconds)
    {
       for (int frame = (int)(seconds / Time.deltaTime + 0.5f); frame > 0; frame--)

@@ -15,10 +15,10 @@ public class GameTests
       var data = DungeonGeneration.Dungeon.data;
       Assert.Equal(("7", data.name, data.level + "", true), (game.coinText.text, game.dungeonNameText.text, game.dungeonLevelText.text, (bool)game.dungeonTitle));
       game.AddCoins(5);
-      Program.BuildGame();
+      var again = Program.BuildGame();
       MonoBehaviour.Run(0.2f);
       var next = DungeonGeneration.Dungeon.data;
-      Assert.Equal(("12", false, data.level + 1), (game.coinText.text, (bool)game.dungeonTitle, next.level));
+      Assert.Equal(("12", "12", false, data.level + 1), (game.coinText.text, again.coinText.text, (bool)game.dungeonTitle, next.level));
       Assert.Equal(data.rooms.Select(r => r.bounds), next.rooms.Select(r => r.bounds));
    }
 
