@@ -57,7 +57,7 @@ public class CameraScroll : MonoBehaviour
       Vector2 p = _nextMovement;
       while ((p - VectorConverter.Vector3ToVector2(_nextMovement)).sqrMagnitude <= Min * Min)
       {
-         _nextMovement = transform.position + VectorConverter.Vector2ToVector3(Utility.GetRandomDir()) * (Random.Range(Min, Max));
+         _nextMovement = transform.position + VectorConverter.Vector2ToVector3(Utility.GetRandomDir()) * Random.Range(Min, Max);
 
          _nextMovement = new Vector2(Mathf.Clamp(_nextMovement.x, minBounds.x, maxBounds.x), Mathf.Clamp(_nextMovement.y, minBounds.y, maxBounds.y));
       }
